@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Norvivex;
 using Xunit;
 
 // The tests share the adapter stand-in's setting, so they run one after another.
