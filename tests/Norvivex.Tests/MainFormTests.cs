@@ -48,11 +48,10 @@ namespace Norvivex.Tests
             return string.Join(", ", data.Select(b => "0x" + b.ToString("X2")));
         }
 
-        MainForm startForm()
+        void startForm()
         {
             form = new MainForm();
             form.Show();
-            return form;
         }
 
         Control control(string name)
