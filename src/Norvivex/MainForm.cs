@@ -165,7 +165,7 @@ namespace Norvivex
 	    
         /// <summary>
         /// Returns an image of BUFFER_SIZE bytes with unused bytes left at 0xFF, or null if the
-        /// file cannot be opened or is larger than 64e3 bytes.
+        /// file cannot be opened, is larger than 64e3 bytes or holds more than BUFFER_SIZE bytes.
         /// </summary>
         byte[] getDataFromFile()
         {
@@ -197,7 +197,7 @@ namespace Norvivex
             }
 
             // Only the characters 0 to 9, A to F and lower-case x are kept, so spaces, commas and
-            // line breaks are dropped.
+            // line breaks are dropped. charArray holds the four kept characters of each image byte.
             while(fs.Length != fs.Position) 
             {
                 fs.Read(readBuffer, 0, PAGE_SIZE);
@@ -206,7 +206,10 @@ namespace Norvivex
                     if( (0x30 <= readBuffer[j] && readBuffer[j] <= 0x39) || 
                         (0x41 <= readBuffer[j] && readBuffer[j] <= 0x46) || 
                         (0x78 == readBuffer[j]))
+                    {
+                        if (i == charArray.Length) { fs.Close(); return null; }
                         charArray[i++] = (char)readBuffer[j];
+                    }
                 }
             }
 
@@ -243,11 +246,12 @@ namespace Norvivex
                 printOut(Info.fwVer, "x.xx");
                 return true;
             }
-            // Packs the four version bytes into one int, most significant byte first.
-            firmwareVersion = ( (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET] << 3*8) |
-                                (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET + 1] << 2*8) |
-                                (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET + 2] <<   8) |
-                                (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET + 3]) );
+            // Packs the four version bytes into one int, most significant byte first; like the
+            // magic word they wrap past BUFFER_SIZE to the buffer start.
+            firmwareVersion = ( (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET) % BUFFER_SIZE] << 3*8) |
+                                (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 1) % BUFFER_SIZE] << 2*8) |
+                                (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 2) % BUFFER_SIZE] <<   8) |
+                                (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 3) % BUFFER_SIZE]) );
 
             fractionPart = (firmwareVersion & INT_PART_MASK) >> 23; //get bits 23-26
                  
@@ -306,10 +310,10 @@ namespace Norvivex
             burnProgress.Visible     = true; 
             burnStatusLabel.Visible  = true;
 
-            firmwareVersion = ( (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET] << 3*8) |
-                                (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET + 1] << 2*8) |
-                                (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET + 2] <<   8) |
-                                (dataReadBuf[magicWordPos + SW_VER_INFO_OFFSET + 3]) );
+            firmwareVersion = ( (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET) % BUFFER_SIZE] << 3*8) |
+                                (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 1) % BUFFER_SIZE] << 2*8) |
+                                (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 2) % BUFFER_SIZE] <<   8) |
+                                (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 3) % BUFFER_SIZE]) );
                        
             fractionPart = (firmwareVersion & INT_PART_MASK) >> 23;  //get bits 23-26
         

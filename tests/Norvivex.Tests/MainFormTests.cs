@@ -34,12 +34,12 @@ namespace Norvivex.Tests
             File.Delete(imageFile);
         }
 
-        /// <summary>A chip image with the magic word at magicPos and the version 69 bytes after it.</summary>
+        /// <summary>A chip image with the magic word at magicPos and the version 69 bytes after it, wrapping at the end.</summary>
         static byte[] image(int magicPos, byte[] version)
         {
             byte[] data = Enumerable.Repeat((byte)0xFF, 8192).ToArray();
             magicWord.CopyTo(data, magicPos);
-            version.CopyTo(data, magicPos + 69);
+            version.CopyTo(data, (magicPos + 69) % 8192);
             return data;
         }
 
@@ -96,7 +96,8 @@ namespace Norvivex.Tests
         [Fact]
         public void BrowseLoadsTheImageAndShowsTheBurnControls()
         {
-            File.WriteAllText(imageFile, hexText(image(10, version3_25)));
+            // The version bytes stand past the end of the image and wrap to its start.
+            File.WriteAllText(imageFile, hexText(image(8150, version3_25)));
             startForm();
             chooseFile(imageFile);
             Assert.Equal("3.25", control("verLabelFile").Text);
@@ -105,16 +106,21 @@ namespace Norvivex.Tests
         }
 
         [Fact]
-        public void BrowseWithoutMagicWordOrReadableFile()
+        public void BrowseWithoutMagicWordTooLongOrUnreadableFile()
         {
-            File.WriteAllText(imageFile, hexText(image(10, version3_25)));
+            string good = hexText(image(10, version3_25));
             startForm();
-            chooseFile(imageFile);
-            File.WriteAllText(imageFile, hexText(new byte[] { 0, 5, 0, 8 }));
-            chooseFile(imageFile);
-            Assert.Equal("x.xx", control("verLabelFile").Text);
-            Assert.False(control("burnButton").Visible);
-            Assert.False(control("burnProgress").Visible);
+            // No magic word, and one byte more than the chip holds.
+            foreach (string bad in new[] { hexText(new byte[] { 0, 5, 0, 8 }), good + ", 0x00" })
+            {
+                File.WriteAllText(imageFile, good);
+                chooseFile(imageFile);
+                File.WriteAllText(imageFile, bad);
+                chooseFile(imageFile);
+                Assert.Equal("x.xx", control("verLabelFile").Text);
+                Assert.False(control("burnButton").Visible);
+                Assert.False(control("burnProgress").Visible);
+            }
 
             string missing = imageFile + ".missing";
             chooseFile(missing);
@@ -125,7 +131,8 @@ namespace Norvivex.Tests
         public void BurnWritesTheImageAndVerifiesIt()
         {
             File.WriteAllBytes(chipFile, image(100, version2_50));
-            byte[] burnt = image(10, version3_25);
+            // The chip reads back from its last page, so this magic word stands near the end of the read.
+            byte[] burnt = image(8100, version3_25);
             File.WriteAllText(imageFile, hexText(burnt));
             startForm();
             chooseFile(imageFile);
