@@ -32,14 +32,14 @@ namespace update_tool
                         {
                             Console.WriteLine("Found and Killing: {0}", ProccessToKill);
                             // Waits before looking the process up again, so the earlier match may
-                            // be gone by then.
+                            // be gone by then, and there is nothing left to kill.
                             Thread.Sleep(1500);
                             Process target = GetProcessOpen(ProccessToKill);
-                            target.Kill();
+                            target?.Kill();
                             Console.WriteLine("Killed now wait for close: {0}", ProccessToKill);
                             // The installed file cannot be replaced while the process still holds
                             // it open, so the copy or move only starts after exit.
-                            target.WaitForExit();
+                            target?.WaitForExit();
                             Console.WriteLine("Done: {0}", ProccessToKill);
                         }else {
                             Console.WriteLine("did not find process: {0}", file.Last());
@@ -76,8 +76,9 @@ namespace update_tool
 
                 }
             }
-            catch (System.IO.IOException)
+            catch (System.IO.IOException e)
             {
+                Console.WriteLine("Update failed: {0}", e.Message);
             }
 
         }

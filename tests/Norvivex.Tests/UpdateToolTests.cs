@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Norvivex.Tests
@@ -60,15 +61,28 @@ namespace Norvivex.Tests
         }
 
         [Fact]
-        public void WrongArgumentCountTouchesNothing()
+        public void UpdateGoesOnWhenTheProgramExitsDuringTheWait()
+        {
+            Task.Delay(500).ContinueWith(t => running.Kill());
+            updateTool("-update", "-copy", installPath, newFile, processName);
+            Assert.Equal(File.ReadAllBytes(newFile), File.ReadAllBytes(installPath));
+        }
+
+        [Fact]
+        public void WrongArgumentCountOrMissingNewFileTouchesNothing()
         {
             var output = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(output);
-            try { updateTool("-update", "-copy", installPath, newFile); }
+            try
+            {
+                updateTool("-update", "-copy", installPath, newFile);
+                updateTool("-update", "-copy", installPath, newFile + ".missing", processName + "-gone");
+            }
             finally { Console.SetOut(console); }
 
             Assert.Contains("Cound Didnt equal 4: 4", output.ToString());
+            Assert.Contains("Update failed: ", output.ToString());
             Assert.False(running.HasExited);
             Assert.Equal("old", File.ReadAllText(installPath));
         }
