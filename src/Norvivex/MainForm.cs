@@ -389,7 +389,7 @@ namespace Norvivex
                 AardvarkApi.aa_sleep_ms(10);
                 counter++;
             }
-            burnProgress.Value = DEVICE;
+            burnProgress.Value = 80;
             this.Refresh();
            
             return dataBuf;
