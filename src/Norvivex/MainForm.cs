@@ -175,7 +175,6 @@ namespace Norvivex
             byte[] dataBuf = new byte[BUFFER_SIZE];                   
             char[] charArray = new char[32768];                  
             byte[] readBuffer = new byte[PAGE_SIZE];   
-            byte[] dataWriteBuf = new byte[PAGE_TO_WRITE_SIZE + 2];
 
             string byteString = "";
        
@@ -363,13 +362,10 @@ namespace Norvivex
         private byte[] burnFile(int handle)
         {
 
-            int	err;
-            int counter = 0;  
             int curPos = 0;
-            byte[] dataBuf = new byte[BUFFER_SIZE];
             byte[] dataWriteBuf = new byte[PAGE_TO_WRITE_SIZE + 2];
 
-            dataBuf = getDataFromFile();
+            byte[] dataBuf = getDataFromFile();
             
             if (dataBuf == null) return null;
             
@@ -384,10 +380,9 @@ namespace Norvivex
 				for (int i = 0; i < PAGE_TO_WRITE_SIZE; i++)
 					dataWriteBuf[2 + i] = dataBuf[i + curPos];					//Write data
 
-                err = AardvarkApi.aa_i2c_write(handle, DEVICE, AardvarkI2cFlags.AA_I2C_NO_FLAGS, PAGE_TO_WRITE_SIZE + 2, dataWriteBuf);									//At device with 2 bytes address
+                AardvarkApi.aa_i2c_write(handle, DEVICE, AardvarkI2cFlags.AA_I2C_NO_FLAGS, PAGE_TO_WRITE_SIZE + 2, dataWriteBuf);									//At device with 2 bytes address
                 // Gives the chip time to finish each page write before the next one is sent.
                 AardvarkApi.aa_sleep_ms(10);
-                counter++;
             }
             burnProgress.Value = 80;
             this.Refresh();
