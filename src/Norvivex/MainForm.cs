@@ -317,7 +317,7 @@ namespace Norvivex
             fractionPart = (firmwareVersion & INT_PART_MASK) >> 23;  //get bits 23-26
         
             for (fractionBitCounter = 0; fractionBitCounter < SW_VER_DEC_LEN; fractionBitCounter++)
-		        fractionPart += ((firmwareVersion & ((int)DEC_PART_FIRST_BIT_MASK / (int)(Math.Pow(2, fractionBitCounter )))) >> (22 - fractionBitCounter))
+		        fractionPart += ((firmwareVersion & (DEC_PART_FIRST_BIT_MASK / (int)(Math.Pow(2, fractionBitCounter )))) >> (22 - fractionBitCounter))
 			                          * (Math.Pow(2, -1*(fractionBitCounter + 1 )));
 
             printOut(Info.fwVerFile, String.Format("{0:f2}", fractionPart));
