@@ -233,7 +233,7 @@ namespace Norvivex
         {
             int	fractionBitCounter;
             byte[] dataReadBuf;
-            double   fractionPart = 0;
+            double   versionNumber = 0;
             int   firmwareVersion = 0;
             
             dataReadBuf = readRawData();
@@ -252,20 +252,20 @@ namespace Norvivex
                                 (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 2) % BUFFER_SIZE] <<   8) |
                                 (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 3) % BUFFER_SIZE]) );
 
-            fractionPart = (firmwareVersion & INT_PART_MASK) >> 23; //get bits 23-26
+            versionNumber = (firmwareVersion & INT_PART_MASK) >> 23; //get bits 23-26
                  
             // Adds fraction bits 22 down to 0 with weights 1/2, 1/4 and so on. For example whole
             // part 3 with only bit 22 set gives 3.5.
             for (fractionBitCounter = 0; fractionBitCounter < SW_VER_DEC_LEN; fractionBitCounter++)
-		        fractionPart += ((firmwareVersion & ((int)(DEC_PART_FIRST_BIT_MASK/Math.Pow(2, fractionBitCounter)))) >> (22-fractionBitCounter)) 
+		        versionNumber += ((firmwareVersion & ((int)(DEC_PART_FIRST_BIT_MASK/Math.Pow(2, fractionBitCounter)))) >> (22-fractionBitCounter)) 
 			                          * ((Math.Pow(2, -1*(fractionBitCounter + 1 ))));
             
             // A chip reading from 3.8 to 3.98 is shown as 1.00.
-            if (3.8 <= fractionPart && fractionPart <= 3.98) //define equal versions of device with 3.8 to 3.98 versions
-                fractionPart = 1;
+            if (3.8 <= versionNumber && versionNumber <= 3.98) //define equal versions of device with 3.8 to 3.98 versions
+                versionNumber = 1;
 
             //Printout result
-            printOut(Info.fwVer, String.Format("{0:f2}", fractionPart));
+            printOut(Info.fwVer, String.Format("{0:f2}", versionNumber));
             return true;
         }     
 
@@ -277,7 +277,7 @@ namespace Norvivex
         {
             int	fractionBitCounter, firmwareVersion;
             byte[] dataReadBuf;
-            double fractionPart = 0;  
+            double versionNumber = 0;  
 
             resetBurnResults();
 
@@ -314,13 +314,13 @@ namespace Norvivex
                                 (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 2) % BUFFER_SIZE] <<   8) |
                                 (dataReadBuf[(magicWordPos + SW_VER_INFO_OFFSET + 3) % BUFFER_SIZE]) );
                        
-            fractionPart = (firmwareVersion & INT_PART_MASK) >> 23;  //get bits 23-26
+            versionNumber = (firmwareVersion & INT_PART_MASK) >> 23;  //get bits 23-26
         
             for (fractionBitCounter = 0; fractionBitCounter < SW_VER_DEC_LEN; fractionBitCounter++)
-		        fractionPart += ((firmwareVersion & (DEC_PART_FIRST_BIT_MASK / (int)(Math.Pow(2, fractionBitCounter )))) >> (22 - fractionBitCounter))
+		        versionNumber += ((firmwareVersion & (DEC_PART_FIRST_BIT_MASK / (int)(Math.Pow(2, fractionBitCounter )))) >> (22 - fractionBitCounter))
 			                          * (Math.Pow(2, -1*(fractionBitCounter + 1 )));
 
-            printOut(Info.fwVerFile, String.Format("{0:f2}", fractionPart));
+            printOut(Info.fwVerFile, String.Format("{0:f2}", versionNumber));
         }
 
         /// <summary>
